@@ -67,6 +67,7 @@ public class BallScript : MonoBehaviour
         {
             if (!basket)
             {
+                GameObject.Find("tk2dCamera0").GetComponent<AudioController>().playMissSound();
 
                 if (PlayerPrefs.GetString("LivesRemain") == "Selected")
                 {

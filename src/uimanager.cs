@@ -266,7 +266,7 @@ public class UIManager : tk2dUIBaseDemoController
 		PlayerPrefs.SetString("LivesRemain","NotSelected");
 		PlayerPrefs.SetString("UnderMin","NotSelected");
 		PlayerPrefs.SetString("UmissUloose","Selected");
-        PlayerPrefs.SetString("x", "NotSelected");
+        PlayerPrefs.SetString("Tutorial", "NotSelected");
 		
 		RealPlayer.GetComponent<Animator>().SetBool("isIdle",true);
 		restart.SetActive(true);
@@ -390,6 +390,7 @@ TndScore.transform.parent.transform.parent.gameObject.SetActive(true);
     void OnLeaderboard ()
 	{
         Debug.Log("leaderboard clicked");
+        GooglePlayServicesManager._instance.ShowLeaderBoard();
 	}
 	void OnContinue ()
 	{
