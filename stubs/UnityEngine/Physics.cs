@@ -61,21 +61,28 @@ namespace UnityEngine
                 body.transform.position = to;
                 foreach (BoxCollider box in boxes)
                 {
+                    // A contact lasts until the body is 0.1 clear of the box, so a resting body
+                    // enters once.
                     Vector3 c = box.transform.position + box.center, h = box.size / 2f;
-                    if (!box.enabled || box.gameObject == body.gameObject || !Within(to - c, h))
+                    if (!box.enabled || box.gameObject == body.gameObject || !Within(to - c, h + Vector3.one * 0.1f))
                     {
                         body.inside.Remove(box);
                         continue;
                     }
+                    if (!Within(to - c, h))
+                    {
+                        continue;
+                    }
+                    bool entered = body.inside.Add(box);
                     if (box.isTrigger)
                     {
-                        if (body.inside.Add(box)) body.gameObject.Send("OnTriggerEnter", box);
+                        if (entered) body.gameObject.Send("OnTriggerEnter", box);
                         continue;
                     }
                     Vector3 d = from - c, v = body.velocity * 0.8f;
                     body.velocity = new Vector3(Mathf.Abs(d.x) > h.x ? -v.x / 2f : v.x, Mathf.Abs(d.y) > h.y ? -v.y / 2f : v.y, Mathf.Abs(d.z) > h.z ? -v.z / 2f : v.z);
                     body.transform.position = from;
-                    body.gameObject.Send("OnCollisionEnter", new Collision { collider = box });
+                    if (entered) body.gameObject.Send("OnCollisionEnter", new Collision { collider = box });
                 }
             }
         }
