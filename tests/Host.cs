@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 
 /// <summary>
 /// Runs the built host in its own process, as a user does, and returns what it prints.
@@ -22,5 +24,23 @@ static class Host
             host.WaitForExit();
             return output;
         }
+    }
+
+    public static int Count(string output, string line)
+    {
+        return Regex.Matches(output, "^" + Regex.Escape(line) + "$", RegexOptions.Multiline).Count;
+    }
+
+    /// <summary>
+    /// Throws by the same swipe, each followed by four seconds for the ball to land.
+    /// </summary>
+    public static string Throws(int count, string swipe)
+    {
+        return string.Join("\n", Enumerable.Repeat(swipe + "\nwait 4", count));
+    }
+
+    public static string After(string output, string text)
+    {
+        return output.Substring(output.LastIndexOf(text));
     }
 }

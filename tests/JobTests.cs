@@ -1,30 +1,12 @@
 using System.Linq;
-using System.Text.RegularExpressions;
 using Xunit;
+using static Host;
 
 /// <summary>
 /// One test for each job of shared/JOBS.md, run through the host as a user plays.
 /// </summary>
 public class JobTests
 {
-    static int Count(string output, string line)
-    {
-        return Regex.Matches(output, "^" + Regex.Escape(line) + "$", RegexOptions.Multiline).Count;
-    }
-
-    /// <summary>
-    /// Throws by the same swipe, each followed by four seconds for the ball to land.
-    /// </summary>
-    public static string Throws(int count, string swipe)
-    {
-        return string.Join("\n", Enumerable.Repeat(swipe + "\nwait 4", count));
-    }
-
-    static string After(string output, string text)
-    {
-        return output.Substring(output.LastIndexOf(text));
-    }
-
     [Fact]
     public void PlayLoadsTheGameWithAnAd()
     {
