@@ -136,6 +136,7 @@ namespace UnityEngine
                     Call(script, "OnDestroy");
                 }
                 old.destroyed = true;
+                old.components.ForEach(c => c.destroyed = true);
                 objects.Remove(old);
             }
             int first = objects.Count;
