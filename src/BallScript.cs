@@ -93,32 +93,9 @@ public class BallScript : MonoBehaviour
 
             else if (basket && PlayerPrefs.GetString("LivesRemain") == "Selected")
             {
-                // In lives mode a basket also adds points here on landing. The label is written
-                // before this addition.
+                // In lives mode the scoring panel shows the score on landing; the net has already
+                // added the basket's points.
                 GameObject.Find("GUI/UI_Scoring/Score/ScoreNo").GetComponent<TextMesh>().text = scoreCount.ToString();
-                if (GameObject.FindWithTag("BasketBallPlayer1") != null)
-                {
-                    GameObject AA = GameObject.FindWithTag("BasketBallPlayer1");
-
-                    // localEulerAngles.y lies in 0..360. Above 0 and below 100 gives 2 points;
-                    // exactly 0, or 100 and up, gives 3. Example: 45° scores 2.
-                    if (AA.transform.localEulerAngles.y > 0)
-                    {
-                        if (AA.transform.localEulerAngles.y < 100)
-                        {
-                            scoreCount += 2;
-                        }
-                        else
-                        {
-                            scoreCount += 3;
-                        }
-                    }
-                    else
-                    {
-                        scoreCount += 3;
-                    }
-
-                }
             }
             isCollidedToFloor = true;
             StartCoroutine(DestroyBall(1f));
@@ -196,11 +173,11 @@ public class BallScript : MonoBehaviour
                 }
             }
 
-            // The tutorial completes only when the total lands exactly on 20. Going from 19 to 22
-            // never sets it.
+            // The tutorial completes when the total reaches 20, also when a basket takes it from 19
+            // to 22.
             if (PlayerPrefs.GetString("Tutorial") == "Selected")
             {
-                if (scoreCount == 20)
+                if (scoreCount >= 20)
                 {
                     UIManager.TutorialComplete = true;
                 }

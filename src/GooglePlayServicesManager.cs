@@ -54,7 +54,7 @@ public class GooglePlayServicesManager : MonoBehaviour {
 		Debug.Log("login is succcccccccc" + loginSuccessful);
 		if (loginSuccessful ) 
 		{
-			Social.ReportScore( levelCompleted, "YOUR_LEADERBOARD_ID_1", (bool success) => {
+			Social.ReportScore( levelCompleted, leaderboard1, (bool success) => {
 				if (success) 
 				{
 						Debug.Log ("Successfully uploaded");
@@ -74,7 +74,7 @@ public class GooglePlayServicesManager : MonoBehaviour {
 				if(success)
 				{
 					loginSuccessful=true;
-					Social.ReportScore( levelCompleted, "YOUR_LEADERBOARD_ID_1", (bool successful) => {});
+					Social.ReportScore( levelCompleted, leaderboard1, (bool successful) => {});
 				}
 				else    
 				{
@@ -95,7 +95,7 @@ public class GooglePlayServicesManager : MonoBehaviour {
 		Debug.Log("login is succcccccccc" + loginSuccessful);
 		if (loginSuccessful ) 
 		{
-			Social.ReportScore( levelCompleted, "YOUR_LEADERBOARD_ID_2", (bool success) => {
+			Social.ReportScore( levelCompleted, leaderboard2, (bool success) => {
 				if (success) 
 				{
 						Debug.Log ("Successfully uploaded");
@@ -113,7 +113,7 @@ public class GooglePlayServicesManager : MonoBehaviour {
 				if(success)
 				{
 					loginSuccessful=true;
-					Social.ReportScore( levelCompleted, "YOUR_LEADERBOARD_ID_2", (bool successful) => {});
+					Social.ReportScore( levelCompleted, leaderboard2, (bool successful) => {});
 				}
 				else    
 				{
@@ -133,7 +133,7 @@ public class GooglePlayServicesManager : MonoBehaviour {
 		Debug.Log("login is succcccccccc" + loginSuccessful);
 		if (loginSuccessful ) 
 		{
-			Social.ReportScore( levelCompleted, "YOUR_LEADERBOARD_ID_3", (bool success) => {
+			Social.ReportScore( levelCompleted, leaderboard3, (bool success) => {
 				if (success) 
 				{
 						Debug.Log ("Successfully uploaded");
@@ -151,7 +151,7 @@ public class GooglePlayServicesManager : MonoBehaviour {
 				if(success)
 				{
 					loginSuccessful=true;
-					Social.ReportScore( levelCompleted, "YOUR_LEADERBOARD_ID_3", (bool successful) => {});
+					Social.ReportScore( levelCompleted, leaderboard3, (bool successful) => {});
 				}
 				else    
 				{

@@ -66,7 +66,6 @@ public class MainUImanager : MonoBehaviour {
 	void OnRate()
     {
         Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.thisapp");
-		Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.thisapp");
         Debug.Log("rate me");
 	}
 	

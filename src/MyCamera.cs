@@ -107,7 +107,8 @@ public class MyCamera : MonoBehaviour
 
     public void SmoothFollow()
     {
-        StopCoroutine("SmoothPos");
+        // Follow starts its ramps by enumerator, which a stop by name does not reach.
+        StopAllCoroutines();
 
         // targetPos.y is then animated as an absolute height from 25 to -10 over 5 s.
         targetPos = Global.TARGET.transform.position;

@@ -192,7 +192,6 @@ public class UIManager : tk2dUIBaseDemoController
 				{
 					GoogleMobileAdsDemoScript.instance.ShowInterstitial();
 					Count=0;
-					GoogleMobileAdsDemoScript.instance.ShowInterstitial();
 				}
 				else if(Count==4)
 				{
@@ -414,6 +413,8 @@ TndScore.transform.parent.transform.parent.gameObject.SetActive(true);
 			BallScript.BallLeft=5;
 			BasketBallPlayer2.isGameOver=false;
 			BallScript.scoreCount = 0;
+			// OnRestart does not reload, so its flag is cleared here or the next game skips the mode menu.
+			PlayerPrefs.SetString("isRestart","false");
 			Application.LoadLevel (0);
 	}
 }

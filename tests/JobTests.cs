@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using Xunit;
 using static Host;
@@ -19,7 +21,7 @@ public class JobTests
     public void MainMenuButtons()
     {
         string output = Host.Run("press OnRate", "press download", "press OnShare", "press OnRemoveAdds", "press OnRestore", "key escape", "show", "press Quit", "show");
-        Assert.Equal(2, Count(output, "OpenURL https://play.google.com/store/apps/details?id=com.example.thisapp"));
+        Assert.Equal(1, Count(output, "OpenURL https://play.google.com/store/apps/details?id=com.example.thisapp"));
         Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=com.example.otherapp", output);
         Assert.Contains("Shares", output);
         Assert.Equal(2, Count(output, "sound play click"));
@@ -107,6 +109,9 @@ public class JobTests
         Assert.DoesNotContain("Tute_Window", output.Substring(0, output.IndexOf("label BallLeft = 17")));
         Assert.Contains("sound play hit\nsound stop music\n", After(output, "label BallLeft = 17"));
         Assert.Contains("window Tute_Window\nwindow PanelTouch\n", After(output, "label BallLeft = 17"));
+        // After a restart the baskets go 19, 22: past 20 also completes the tutorial.
+        output = Host.Run("press OnPlay", "press OnTutorial", Throws(2, "swipe 0 300"), "press OnPause", "press OnRestart", Throws(9, "swipe 0 300"), "show");
+        Assert.Contains("window Tute_Window\n", output);
     }
 
     [Fact]
@@ -118,7 +123,22 @@ public class JobTests
         Assert.Contains("sound stop music\nwindow UI_OnGameComplete\nwindow PanelTouch\n", output);
         Assert.Contains("leaderboard YOUR_LEADERBOARD_ID_1 = 3\n", output);
         string[] gameOvers = output.Split("u miss u loose score");
-        Assert.Equal(new[] { 0, 2, 0 }, gameOvers.Skip(1).Select(g => Count(g, "interstitial ad shown")));
+        Assert.Equal(new[] { 0, 1, 0 }, gameOvers.Skip(1).Select(g => Count(g, "interstitial ad shown")));
+
+        // The boards are the ones set in the services' fields.
+        GooglePlayServicesManager services = new UnityEngine.GameObject("services").AddComponent<GooglePlayServicesManager>();
+        services.leaderboard1 = "one";
+        services.leaderboard2 = "two";
+        services.leaderboard3 = "three";
+        StringWriter log = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(log);
+        services.PostScoreOnLeaderBoard1(1);
+        services.PostScoreOnLeaderBoard2(2);
+        services.PostScoreOnLeaderBoard3(3);
+        UnityEngine.Social.ShowLeaderboardUI();
+        Console.SetOut(console);
+        Assert.EndsWith("leaderboard one = 1\nleaderboard three = 3\nleaderboard two = 2\n", log.ToString());
     }
 
     [Fact]
@@ -147,6 +167,8 @@ public class JobTests
         string output = Host.Run("press OnPlay", "press OnLivesRemain", Throws(1, "swipe 0 150"), "press OnMenu", "press OnPlay", "press OnLivesRemain", "show");
         Assert.Equal(2, Count(output, "sound play click"));
         Assert.Contains("label BallLeft = 5\n", output);
+        Assert.EndsWith("window UI_Mode\nwindow PanelTouch\ncamera (0.8, 4.7, 19.6)\nplayer (0.0, 0.0, 33.5)\n",
+            Host.Run("press OnPlay", "press OnLivesRemain", "press OnRestart", "press OnMenu", "press OnPlay", "show"));
         output = Host.Run("press OnPlay", "press OnBack", "press OnPlay");
         Assert.Contains("sound stop music\naaaaaaaaaaaaaaaaa\nsound play click\n", output);
     }
