@@ -131,13 +131,13 @@ public class BallScript : MonoBehaviour
 
             if (GameObject.FindWithTag("BasketBallPlayer1") != null)
             {
-                GameObject AA = GameObject.FindWithTag("BasketBallPlayer1");
+                GameObject player = GameObject.FindWithTag("BasketBallPlayer1");
 
                 // Same rule with a 30° cutoff: 10° scores 2, while 0° or 200° scores 3.
                 // BasketBallPlayer1 is checked before BasketBallPlayer2.
-                if (AA.transform.localEulerAngles.y > 0)
+                if (player.transform.localEulerAngles.y > 0)
                 {
-                    if (AA.transform.localEulerAngles.y < 30)
+                    if (player.transform.localEulerAngles.y < 30)
                     {
                         scoreCount += 2;
                     }
@@ -154,11 +154,11 @@ public class BallScript : MonoBehaviour
             }
             else if (GameObject.FindWithTag("BasketBallPlayer2") != null)
             {
-                GameObject AA = GameObject.FindWithTag("BasketBallPlayer2");
+                GameObject player = GameObject.FindWithTag("BasketBallPlayer2");
 
-                if (AA.transform.localEulerAngles.y > 0)
+                if (player.transform.localEulerAngles.y > 0)
                 {
-                    if (AA.transform.localEulerAngles.y < 30)
+                    if (player.transform.localEulerAngles.y < 30)
                     {
                         scoreCount += 2;
                     }
