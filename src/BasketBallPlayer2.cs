@@ -90,7 +90,7 @@ public class BasketBallPlayer2 : MonoBehaviour
             }
             changePlayerPos = false;
             MyCamera.instance.Reset(new Vector3(transform.position.x, transform.position.y + 7f, transform.position.z));
-            Debug.Log("pos: " + BBPlayerPositions[difficultyIncrementor].transform.localPosition);
+            Debug.Log("pos: " + BBPlayerPositions[difficultyIncrementor].localPosition);
         }
         transform.LookAt(Target);
 

@@ -111,7 +111,7 @@ public class MyCamera : MonoBehaviour
         StopAllCoroutines();
 
         // targetPos.y is then animated as an absolute height from 25 to -10 over 5 s.
-        targetPos = Global.TARGET.transform.position;
+        targetPos = Global.TARGET.position;
         targetPos.y += 25f;
         StartCoroutine(Smooth(0.6f, 0.3f, 5f));
         StartCoroutine(SmoothPos(25f, -10f, 5f));

@@ -135,7 +135,7 @@ public class UIManager : tk2dUIBaseDemoController
 		if (BasketBallPlayer2.isGameOver) 
 		{
 			
-			TndScore.transform.parent.transform.parent.gameObject.SetActive(false);
+			TndScore.transform.parent.parent.gameObject.SetActive(false);
 			if (BallScript.instance.itsTimeToCountScoreCount) {
 				Debug.Log (BallScript.instance.scoreToBeUploadedFor5Lives);
 				scoreValue=BallScript.instance.scoreToBeUploadedFor5Lives;
@@ -339,7 +339,7 @@ public class UIManager : tk2dUIBaseDemoController
 	}
 	void OnPause ()
 	{
-		TndScore.transform.parent.transform.parent.gameObject.SetActive(false);
+		TndScore.transform.parent.parent.gameObject.SetActive(false);
 
 		// A tiny timeScale, not zero, keeps time-scaled code running very slowly while paused.
 		Time.timeScale= 0.001f;
@@ -357,7 +357,7 @@ public class UIManager : tk2dUIBaseDemoController
 		Camera.main.transform.localEulerAngles=new Vector3(353.1534f, 358.5572f, 0);
 		if(PlayerPrefs.GetString("LivesRemain").Equals("Selected"))
 		{
-TndScore.transform.parent.transform.parent.gameObject.SetActive(true);
+TndScore.transform.parent.parent.gameObject.SetActive(true);
 		}
 		PanelTouch.GetComponent<BoxCollider>().enabled = true;
 		Time.timeScale=1;
@@ -395,7 +395,7 @@ TndScore.transform.parent.transform.parent.gameObject.SetActive(true);
 	{
 		if(PlayerPrefs.GetString("LivesRemain").Equals("Selected"))
 		{
-			TndScore.transform.parent.transform.parent.gameObject.SetActive(true);
+			TndScore.transform.parent.parent.gameObject.SetActive(true);
 		}
 		Time.timeScale = 1;
 		Global.CAN_SWIPE=true;
