@@ -72,7 +72,7 @@ public class UIManager : tk2dUIBaseDemoController
 				LevelManager.t=Time.time;
 			}
 			if(RealPlayer.gameObject.CompareTag("BasketBallPlayer2"))
-				StartCoroutine(playerIdel());
+				StartCoroutine(playerIdle());
 		}
 		else
 		{
@@ -85,7 +85,7 @@ public class UIManager : tk2dUIBaseDemoController
 	/// <summary>
 	/// The short wait lets the scene settle before the Animator is set to idle.
 	/// </summary>
-	IEnumerator playerIdel()
+	IEnumerator playerIdle()
 	{
 		yield return new WaitForSeconds(0.2f);
 		RealPlayer.GetComponent<Animator>().SetBool("isIdle",true);
@@ -163,7 +163,8 @@ public class UIManager : tk2dUIBaseDemoController
                 GooglePlayServicesManager._instance.PostScoreOnLeaderBoard1(scoreToBEuploadedThroughUiManager);
                 Debug.Log("u miss u loose score" + scoreToBEuploadedThroughUiManager);
             }
-			// scorePosted is reset only in OnRestart, so in timed mode each round posts only once.
+			// scorePosted is reset by OnRestart and by LevelManager on each load, so in timed mode each
+			// round posts only once.
 			if(PlayerPrefs.GetString("UnderMin") == "Selected" && !scorePosted)
 			{
                 scorePosted = true;
